@@ -275,7 +275,7 @@ public class pause : MonoBehaviour {
 			} else {
 				PlayerPrefs.SetInt ("lock", 8);
 			}
-		} else if (PlayerPrefs.GetInt ("completeLevel") == 8 && PlayerPrefs.GetString ("lock7") == "open") {
+		} else if (PlayerPrefs.GetInt ("completeLevel") == 8 && PlayerPrefs.GetString ("lock8") == "open") {
 			PlayerPrefs.SetInt ("completeLevel", 9);
 			if (PlayerPrefs.GetInt ("lock") > 8) {
 				PlayerPrefs.SetInt ("lock", PlayerPrefs.GetInt ("lock"));
@@ -347,17 +347,17 @@ public class pause : MonoBehaviour {
 			}
 		} else if (PlayerPrefs.GetInt ("completeLevel2") == 8 && PlayerPrefs.GetString ("lock8") == "open") {
 			PlayerPrefs.SetInt ("completeLevel2", 9);
-			if (PlayerPrefs.GetInt ("lock") > 9) {
-				PlayerPrefs.SetInt ("lock", PlayerPrefs.GetInt ("lock"));
+			if (PlayerPrefs.GetInt ("lock2") > 9) {
+				PlayerPrefs.SetInt ("lock2", PlayerPrefs.GetInt ("lock2"));
 			} else {
-				PlayerPrefs.SetInt ("lock", 9);
+				PlayerPrefs.SetInt ("lock2", 9);
 			}
 		} else if (PlayerPrefs.GetInt ("completeLevel2") == 9 && PlayerPrefs.GetString ("lock9") == "open") {
 			PlayerPrefs.SetInt ("completeLevel2", 10);
-			if (PlayerPrefs.GetInt ("lock") > 10) {
-				PlayerPrefs.SetInt ("lock", PlayerPrefs.GetInt ("lock"));
+			if (PlayerPrefs.GetInt ("lock2") > 10) {
+				PlayerPrefs.SetInt ("lock2", PlayerPrefs.GetInt ("lock2"));
 			} else {
-				PlayerPrefs.SetInt ("lock", 10);
+				PlayerPrefs.SetInt ("lock2", 10);
 			}
 		} else {
 			PlayerPrefs.SetInt ("completeLevel2", 2);
