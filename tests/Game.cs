@@ -28,5 +28,13 @@ public abstract class Game {
 	protected static bool Active (string name) { return Find (name).activeSelf; }
 	// Sets a panel as a scene would have it before the scripts show it.
 	protected static void Hide (params string[] names) { foreach (string name in names) Find (name).SetActive (false); }
+	// Hides these placeholders in every scene loaded from now on, before its scripts start.
+	protected static void HideOnLoad (params string[] names) {
+		System.Action<int> build = Engine.buildScene;
+		Engine.buildScene = index => {
+			build (index);
+			foreach (string name in names) if (Program.placeholders.ContainsKey (name)) Hide (name);
+		};
+	}
 	protected static player Runner () { return Engine.Objects.First (o => o.name == "runner").GetComponent<player> (); }
 }

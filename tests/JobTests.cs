@@ -30,7 +30,7 @@ public class JobTests : Game {
 		Assert.Equal (0f, AudioListener.volume);
 		Assert.False (Active ("soundOn"));
 		Assert.True (Active ("soundOff"));
-		Play ("click soundOffButtonMethod");
+		Assert.Contains ("sound bubbleClick", Play ("click soundOffButtonMethod"));
 		Assert.Equal ("on", PlayerPrefs.GetString ("isVolume"));
 		Assert.Equal (1f, AudioListener.volume);
 		Assert.True (Active ("soundOn"));
@@ -135,7 +135,7 @@ public class JobTests : Game {
 
 	[Fact]
 	public void Job10_LevelMarker () {
-		Hide ("loading");
+		HideOnLoad ("lvl3", "lvl4", "pauseButton");
 		Play ("click play2");
 		Assert.True (Active ("lvl3") && Active ("pauseButton"));
 		Assert.False (Active ("lvl1") || Active ("lvl2"));
@@ -196,8 +196,8 @@ public class JobTests : Game {
 
 	[Fact]
 	public void Job14_Countdown () {
+		HideOnLoad ("camera1", "camera2", "image1", "image2", "image3", "image4");
 		Play ("click play");
-		Hide ("camera2", "image1", "image2", "image3", "image4");
 		Assert.True (Active ("camera1"));
 		Assert.False (Active ("movebtn") || Active ("camerabuttons"));
 		Play ("wait 1.1");
@@ -219,7 +219,7 @@ public class JobTests : Game {
 	[Fact]
 	public void Job15_Running () {
 		Play ("click play", "wait 1");
-		Assert.Empty (Engine.Objects.Where (o => o.name == "clay(Clone)"));
+		Assert.DoesNotContain (Engine.Objects, o => o.name == "clay(Clone)");
 		Play ("trigger runtrigger");
 		float z = Runner ().transform.position.z;
 		Play ("wait 1");
@@ -285,7 +285,9 @@ public class JobTests : Game {
 
 	[Fact]
 	public void Job19_CameraButtons () {
-		Play ("click play", "click camerabutton1");
+		Play ("click play");
+		Hide ("camera21", "camerabtn2");
+		Play ("click camerabutton1");
 		Assert.True (Active ("camera21") && Active ("camerabtn2"));
 		Assert.False (Active ("camera5") || Active ("camerabtn1"));
 		Play ("click camerabutton2");
