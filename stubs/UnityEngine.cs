@@ -166,21 +166,21 @@ namespace UnityEngine {
 		public static bool GetKeyDown (KeyCode key) { return down == key; }
 	}
 
-	// Kept in memory for the run. Ints and strings are separate entries, even under one key.
+	// Kept in memory for the run. A key holds one value: setting an int replaces a string saved
+	// under that key and the reverse, and reading it as the other type gives the default.
 	public static class PlayerPrefs {
-		internal static readonly Dictionary<string, int> ints = new Dictionary<string, int> ();
-		internal static readonly Dictionary<string, string> strings = new Dictionary<string, string> ();
+		internal static readonly Dictionary<string, object> values = new Dictionary<string, object> ();
 
 		public static int GetInt (string key, int defaultValue = 0) {
-			int value;
-			return ints.TryGetValue (key, out value) ? value : defaultValue;
+			object value;
+			return values.TryGetValue (key, out value) && value is int ? (int)value : defaultValue;
 		}
-		public static void SetInt (string key, int value) { ints[key] = value; }
+		public static void SetInt (string key, int value) { values[key] = value; }
 		public static string GetString (string key) {
-			string value;
-			return strings.TryGetValue (key, out value) ? value : "";
+			object value;
+			return values.TryGetValue (key, out value) && value is string ? (string)value : "";
 		}
-		public static void SetString (string key, string value) { strings[key] = value; }
+		public static void SetString (string key, string value) { values[key] = value; }
 	}
 
 	public static class Application {
@@ -243,8 +243,7 @@ namespace UnityEngine {
 			time = 0;
 			pendingLoad = -1;
 			quit = false;
-			PlayerPrefs.ints.Clear ();
-			PlayerPrefs.strings.Clear ();
+			PlayerPrefs.values.Clear ();
 			Time.timeScale = 1f;
 			AudioListener.volume = 1f;
 			AudioListener.pause = false;
@@ -294,9 +293,8 @@ namespace UnityEngine {
 
 		// The saved values sorted by key: key=1 for ints, key="open" for strings.
 		public static IEnumerable<string> SavedPrefs () {
-			return PlayerPrefs.ints.Select (p => new KeyValuePair<string, string> (p.Key, p.Key + "=" + p.Value))
-				.Concat (PlayerPrefs.strings.Select (p => new KeyValuePair<string, string> (p.Key, p.Key + "=\"" + p.Value + "\"")))
-				.OrderBy (p => p.Key, System.StringComparer.Ordinal).Select (p => p.Value);
+			return PlayerPrefs.values.OrderBy (p => p.Key, System.StringComparer.Ordinal)
+				.Select (p => p.Value is string ? p.Key + "=\"" + p.Value + "\"" : p.Key + "=" + p.Value);
 		}
 	}
 }

@@ -19,14 +19,16 @@ public class RuleTests : Game {
 		Assert.Equal (8, PlayerPrefs.GetInt ("lock"));
 	}
 
-	// The int "lock2" and the string "lock2" are separate entries; past world two's last level the
-	// chain still writes "lock2", not world one's "lock".
+	// World two's int "lock2" does not overwrite level 2's open string, nor the reverse; past world
+	// two's last level the chain still writes "lock2", not world one's "lock".
 	[Fact]
 	public void SecondWorldChainKeepsItsOwnLock () {
-		Play ("click play22", "click nextLevelsecond");
+		Play ("click play22", "trigger finishpoint", "wait 3.1", "click nextLevelsecond");
 		Assert.Equal (3, PlayerPrefs.GetInt ("completeLevel2"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("lock2"));
-		Assert.Equal ("open", PlayerPrefs.GetString ("lock2"));
+		Play ("click manuButton", "click play1", "click manuButton");
+		Assert.False (Active ("lock23"));
+		Play ("click play21");
 		PlayerPrefs.SetInt ("lock", 8);
 		PlayerPrefs.SetInt ("completeLevel2", 8);
 		PlayerPrefs.SetString ("lock8", "open");

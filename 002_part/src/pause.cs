@@ -27,7 +27,8 @@ public class pause : MonoBehaviour {
 		// Scene index 1 reads progress from "completeLevel"; scene 2 below reads "completeLevel2".
 		// A missing key reads as 1, so a fresh install shows only lvl1. Each block shows the
 		// marker for the current level and hides the earlier ones, and also writes the matching
-		// "lockN" string that nextLevel2 checks.
+		// "lockN" string that nextLevel2 checks. Level 2's is "lock2open", since a key holds one
+		// value and the int "lock2" keeps world two's progress.
 		if (Application.loadedLevel == 1) {
 			if (PlayerPrefs.GetInt ("completeLevel", 1) == 1) {
 				lvl1.SetActive (true);
@@ -37,7 +38,7 @@ public class pause : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("completeLevel", 1) == 2) {
 				lvl1.SetActive (false);
 				lvl2.SetActive (true);
-				PlayerPrefs.SetString("lock2", "open");
+				PlayerPrefs.SetString("lock2open", "open");
 			}
 
 			if (PlayerPrefs.GetInt ("completeLevel", 1) == 3) {
@@ -111,7 +112,7 @@ public class pause : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("completeLevel2", 1) == 2) {
 				lvl1.SetActive (false);
 				lvl2.SetActive (true);
-				PlayerPrefs.SetString("lock2", "open");
+				PlayerPrefs.SetString("lock2open", "open");
 			}
 
 			if (PlayerPrefs.GetInt ("completeLevel2", 1) == 3) {
@@ -233,7 +234,7 @@ public class pause : MonoBehaviour {
 		// Advances "completeLevel" by one, but only if Start already wrote the matching "lockN"
 		// string. "lock" only ever grows: it keeps its stored value when that is already higher.
 		// For example, completeLevel 4 with lock 7 becomes completeLevel 5 and lock stays 7.
-		if (PlayerPrefs.GetInt ("completeLevel") == 2 && PlayerPrefs.GetString ("lock2") == "open") {
+		if (PlayerPrefs.GetInt ("completeLevel") == 2 && PlayerPrefs.GetString ("lock2open") == "open") {
 			PlayerPrefs.SetInt ("completeLevel", 3);
 			if (PlayerPrefs.GetInt ("lock") > 3) {
 				PlayerPrefs.SetInt ("lock", PlayerPrefs.GetInt ("lock"));
@@ -293,8 +294,7 @@ public class pause : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Same scheme as nextLevel2 for "completeLevel2". The int key "lock2" here is a separate
-	/// PlayerPrefs entry from the string "lock2" that Start writes.
+	/// Same scheme as nextLevel2 for "completeLevel2", raising the int key "lock2" in place of "lock".
 	/// </summary>
 	public void nextLevelsecond() {
 		Application.LoadLevel ("level11");
@@ -303,7 +303,7 @@ public class pause : MonoBehaviour {
 		AudioListener.volume = 1;
 		AudioListener.pause = false;
 
-		if (PlayerPrefs.GetInt ("completeLevel2") == 2 && PlayerPrefs.GetString ("lock2") == "open") {
+		if (PlayerPrefs.GetInt ("completeLevel2") == 2 && PlayerPrefs.GetString ("lock2open") == "open") {
 			PlayerPrefs.SetInt ("completeLevel2", 3);
 			if (PlayerPrefs.GetInt ("lock2") > 3) {
 				PlayerPrefs.SetInt ("lock2", PlayerPrefs.GetInt ("lock2"));

@@ -257,7 +257,7 @@ public class player : MonoBehaviour {
 		movebtn.SetActive (false);
 		Time.timeScale = 0;
 		AudioListener.pause = true;
-		if (PlayerPrefs.GetInt ("completeLevel") == 2 && PlayerPrefs.GetString ("lock2") == "open") {
+		if (PlayerPrefs.GetInt ("completeLevel") == 2 && PlayerPrefs.GetString ("lock2open") == "open") {
 			if (PlayerPrefs.GetInt ("lock") > 3) {
 				PlayerPrefs.SetInt ("lock", PlayerPrefs.GetInt ("lock"));
 			} else {
@@ -323,7 +323,7 @@ public class player : MonoBehaviour {
 		movebtn.SetActive (false);
 		Time.timeScale = 0;
 		AudioListener.pause = true;
-		if (PlayerPrefs.GetInt ("completeLevel2") == 2 && PlayerPrefs.GetString("lock2") == "open") {
+		if (PlayerPrefs.GetInt ("completeLevel2") == 2 && PlayerPrefs.GetString("lock2open") == "open") {
 			if (PlayerPrefs.GetInt ("lock2") > 3) {
 				PlayerPrefs.SetInt ("lock2", PlayerPrefs.GetInt ("lock2"));
 			} else {
