@@ -52,7 +52,8 @@ public class JobTests : Game {
 		Assert.False (Active ("strtbtn") || Active ("soundOn") || Active ("soundOff") || Active ("morebtn") || Active ("helpbtn"));
 		Play ("click no");
 		Assert.False (Active ("quitdialog"));
-		Assert.True (Active ("strtbtn") && Active ("soundOn") && Active ("soundOff") && Active ("morebtn") && Active ("helpbtn"));
+		Assert.True (Active ("strtbtn") && Active ("soundOn") && Active ("morebtn") && Active ("helpbtn"));
+		Assert.False (Active ("soundOff"));
 		Play ("click showquit", "click showhelp");
 		Assert.True (Active ("quitdialog") && Active ("helpdialog"));
 		GameObject help = Find ("helpdialog");
@@ -64,19 +65,19 @@ public class JobTests : Game {
 	[Fact]
 	public void Job04_EscapeInTheMenu () {
 		Hide ("quitdialog");
-		Play ("key escape");
+		Play ("click soundOnButtonMethod", "key escape");
 		Assert.True (Active ("quitdialog"));
 		Assert.False (Active ("strtbtn"));
 		Play ("key escape");
 		Assert.False (Active ("quitdialog"));
-		Assert.True (Active ("strtbtn"));
+		Assert.True (Active ("strtbtn") && Active ("soundOff"));
+		Assert.False (Active ("soundOn"));
 		Play ("click missionscrn", "click start", "click start2", "click showhelp", "key escape");
 		Assert.False (Active ("helpdialog"));
 		Assert.True (Active ("levelselection") && Active ("levelselection2"));
 		Play ("key escape");
 		Assert.False (Active ("levelselection") || Active ("levelselection2"));
-		Find ("missionscreen").SetActive (true);
-		Play ("key escape");
+		Play ("click missionscrn", "key escape");
 		Assert.False (Active ("missionscreen"));
 		Assert.False (Active ("quitdialog"));
 		Play ("key escape");

@@ -207,8 +207,8 @@ public class mainmenu : MonoBehaviour {
 					quitdialog.SetActive(false);
 					isQuit = false;
 					strtbtn.gameObject.SetActive(true);
-					soundOn.gameObject.SetActive(true);
-					soundOff.gameObject.SetActive(true);
+					soundOn.gameObject.SetActive(AudioListener.volume>0.0f);
+					soundOff.gameObject.SetActive(AudioListener.volume==0.0f);
 					morebtn.gameObject.SetActive(true);
 					helpbtn.gameObject.SetActive(true);
 
@@ -245,14 +245,17 @@ public class mainmenu : MonoBehaviour {
 		islevelselection = true;
 		levelselection.SetActive (true);
 		missionscreen.SetActive(false);
+		ismission = false;
 	}
 	public void start2(){
 		GetComponent<AudioSource>().PlayOneShot(bubbleClick);
 		islevelselection = true;
 		levelselection2.SetActive (true);
 		missionscreen.SetActive(false);
+		ismission = false;
 	}
 	public void lvlselect(){
+		islevelselection = true;
 		levelselection.SetActive(true);
 	}
 	/// <summary>
@@ -412,8 +415,8 @@ public class mainmenu : MonoBehaviour {
 				isQuit = false;
 
 		strtbtn.gameObject.SetActive(true);
-		soundOn.gameObject.SetActive(true);
-		soundOff.gameObject.SetActive(true);
+		soundOn.gameObject.SetActive(AudioListener.volume>0.0f);
+		soundOff.gameObject.SetActive(AudioListener.volume==0.0f);
 		morebtn.gameObject.SetActive(true);
 		helpbtn.gameObject.SetActive(true);
 	}
