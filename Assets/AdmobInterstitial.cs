@@ -25,13 +25,13 @@ public class AdmobInterstitial : MonoBehaviour {
         this.a = 0;
         s_Controller = this;
         jo = new AndroidJavaObject("com.example.googleplayplugin.playads");
-        jo.Call("playintads", new object[]{InterUnit_Id});
+        jo.Call("playintads", InterUnit_Id);
     }
     
     public virtual void Update() {
         // Polled every frame until the ad reports loaded; clearing bol_ first makes the ad show
         // only once per instance.
-        if ((jo.Call<bool>("isInterstitialLoaded") && this.bol_)) {
+        if (jo.Call<bool>("isInterstitialLoaded") && this.bol_) {
             this.bol_ = false;
             jo.Call("displayInterstitial");
         }
